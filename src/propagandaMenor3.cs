@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class propagandaMenor3 : MonoBehaviour
+{
+	public GameObject prop1;
+	public GameObject prop2;
+	
+	public propagandaMenor3()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		prop1.gameObject.SetActive(true);
+		StartCoroutine(carrosel());
+	}
+	
+	public virtual void Update()
+	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			RaycastHit hit = default(RaycastHit);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit))
+			{
+				if (hit.transform.tag == "moto")
+				{
+					// The tap link and baixarGame open different store pages.
+					Application.OpenURL("market://details?id=com.examplelab.moto.racing3d");
+				}
+			}
+		}
+	}
+	
+	public virtual IEnumerator carrosel()
+	{
+		int i = 0;
+		// Ten swaps at 4.2 seconds each, ending on prop2.
+		while (i < 10)
+		{
+			if (i % 2 == 0)
+			{
+				prop1.gameObject.SetActive(true);
+				prop2.gameObject.SetActive(false);
+			}
+			else
+			{
+				prop2.gameObject.SetActive(true);
+				prop1.gameObject.SetActive(false);
+			}
+			yield return new WaitForSeconds(4.2f);
+			i++;
+		}
+	}
+	
+	public virtual void baixarGame()
+	{
+		Application.OpenURL("market://details?id=com.examplegames.rally.racing");
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
