@@ -54,6 +54,7 @@ public class Cena
 		c.controlador.accomplished = Novo("accomplished");
 		c.controlador.accomplished.SetActive(false);
 		c.controlador.sceneLoader = Novo("sceneLoader");
+		c.controlador.sceneLoader.AddComponent<SceneLoader>();
 
 		c.hudRefens = Hud<contadorRefens>("refens");
 		c.hudInimigos = Hud<contadorInimigos>("inimigos");

@@ -151,8 +151,7 @@ public class controladorObjetivos : MonoBehaviour
 	public virtual IEnumerator carregarFase(string nome)
 	{
 		yield return new WaitForSeconds(1);
-		// DontRequireReceiver means nothing happens, without error, if sceneLoader has no
-		// CarregarFase method.
+		// The SceneLoader on sceneLoader receives CarregarFase and loads the level.
 		sceneLoader.SendMessage("CarregarFase", nome, SendMessageOptions.DontRequireReceiver);
 	}
 	
