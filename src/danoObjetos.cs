@@ -201,6 +201,17 @@ public class danoObjetos : MonoBehaviour
 			GameObject t = GameObject.Find("Main Camera");
 			((controladorObjetivos)t.GetComponent(typeof(controladorObjetivos))).atualizarTorres();
 		}
+		// Anything else is an enemy: the HUD shows the kill count, and kill objectives count it.
+		if (!caixaVermelha && !torre)
+		{
+			GameObject h = GameObject.Find("inimigos");
+			((contadorInimigos)h.GetComponent(typeof(contadorInimigos))).atualizar();
+			if (objetivo == 1 || (objetivo == 3 || objetivo == 5))
+			{
+				GameObject k = GameObject.Find("Main Camera");
+				((controladorObjetivos)k.GetComponent(typeof(controladorObjetivos))).atualizarStatus();
+			}
+		}
 		UnityEngine.Object.Destroy(gameObject);
 	}
 	

@@ -4,7 +4,7 @@ using Xunit;
 
 public class DamageTests
 {
-	static GameObject Arma(string tag)
+	internal static GameObject Arma(string tag)
 	{
 		var arma = new GameObject(tag) { tag = tag };
 		arma.AddComponent<Collider>();

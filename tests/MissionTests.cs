@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -38,5 +39,31 @@ public class MissionTests
 		Cena cena = Cena.Fase(7);
 
 		Concluir(cena, cena.torres, "Destroy 3 towers", "3/3", 8);
+	}
+
+	[Fact]
+	public void KillingTheFifteenthSoldierFinishesObjective1()
+	{
+		Cena cena = Cena.Fase(1);
+		cena.Entrar(cena.zona1.gameObject);
+		cena.Entrar(cena.zona2.gameObject);
+
+		Concluir(cena, cena.soldados.ToList(), "Kill 15 Terrorists", "15/15", 2);
+	}
+
+	[Fact]
+	public void TheEnemyHudShowsItsBarAndTheKillCountInDigits()
+	{
+		Cena cena = Cena.Fase(4);
+		Host.Run(1);
+		Assert.True(cena.hudInimigos.max10.activeInHierarchy);
+		cena.Entrar(cena.zona1.gameObject);
+		Host.Frame();
+		GameObject espada = DamageTests.Arma("espada");
+
+		foreach (GameObject soldado in cena.soldados.ToList())
+			Host.Trigger(soldado, espada);
+
+		Assert.Equal(new[] { "UnitDigit2", "TensDigit1" }, cena.hudInimigos.barra.transform.Cast<Transform>().Where(t => t.gameObject.activeInHierarchy && t.name.Contains("Digit")).Select(t => t.name));
 	}
 }
