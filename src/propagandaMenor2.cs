@@ -13,9 +13,8 @@ public class propagandaMenor2 : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// Start never starts carrosel here, so the banners only alternate if something else starts
-		// the coroutine.
 		prop1.gameObject.SetActive(true);
+		StartCoroutine(carrosel());
 	}
 	
 	public virtual void Update()
