@@ -113,7 +113,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return own ?? (own = sharedMaterial == null ? null : new Material(sharedMaterial)); }
-			set { own = value; }
 		}
 	}
 
