@@ -153,6 +153,14 @@ public class Cena
 		}
 	}
 
+	// Shoots each target until it is destroyed.
+	public void Abater(IEnumerable<GameObject> alvos)
+	{
+		foreach (GameObject alvo in alvos)
+			while (Host.objects.Contains(alvo))
+				Atirar(alvo);
+	}
+
 	// A tap on the screen where the object is seen.
 	public void Tocar(GameObject alvo)
 	{

@@ -44,10 +44,10 @@ public static class Program
 			cena.Entrar(cena.radio);
 			Host.Frame();
 		});
-		Passo("shoot the red boxes", () => Abater(cena.caixas.Take(objetivo % 2 == 0 && objetivo < 7 ? 3 * objetivo : 6)));
+		Passo("shoot the red boxes", () => cena.Abater(cena.caixas.Take(objetivo % 2 == 0 && objetivo < 7 ? 3 * objetivo : 6)));
 		if (objetivo == 7)
-			Passo("shoot the towers", () => Abater(cena.torres));
-		Passo("shoot the soldiers", () => Abater(cena.soldados.ToList()));
+			Passo("shoot the towers", () => cena.Abater(cena.torres));
+		Passo("shoot the soldiers", () => cena.Abater(cena.soldados.ToList()));
 		Passo("wait three seconds", () => Host.Run(3));
 		Passo("rescue the hostages", () =>
 		{
@@ -68,14 +68,6 @@ public static class Program
 			cena.propaganda3.baixarGame();
 			cena.intersticial.baixar();
 		});
-	}
-
-	// Shoots each target until it is destroyed.
-	static void Abater(IEnumerable<GameObject> alvos)
-	{
-		foreach (GameObject alvo in alvos)
-			while (Host.objects.Contains(alvo))
-				cena.Atirar(alvo);
 	}
 
 	static void Passo(string titulo, Action acao)

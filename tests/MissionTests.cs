@@ -11,9 +11,7 @@ public class MissionTests
 	{
 		Assert.Equal(missao, cena.controlador.textoMissao.text);
 		Assert.Equal("0/" + alvos.Count, cena.controlador.textoContagem.text);
-		foreach (GameObject alvo in alvos)
-			while (Host.objects.Contains(alvo))
-				cena.Atirar(alvo);
+		cena.Abater(alvos);
 
 		Assert.Equal(contagem, cena.controlador.textoContagem.text);
 		Host.Run(2.5f);
