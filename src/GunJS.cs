@@ -104,7 +104,6 @@ public class GunJS : MonoBehaviour
                 podeAtirar  = false;
                 maoArma.animation["reload"].speed = 1.5f;
                 maoArma.animation.Play("reload");   
-                maoShootgun.animation.Play("reloadShootgun");
                 StartCoroutine(permitirAtirar());
                 this.audio.loop = false;
                 this.audio.PlayOneShot(this.reloadSound);
@@ -145,8 +144,8 @@ public class GunJS : MonoBehaviour
         if (this.unlimitedAmmo || this.bulletCount > 0) 
         {
             // Shots also need podeAtirar and an assigned projectileOrigin, but bullets spawn at
-            // posicaoBala.
-            if (!this.unlimitedAmmo && this.projectileOrigin != null && podeAtirar == v) 
+            // posicaoBala. With unlimitedAmmo the count is not spent.
+            if (this.projectileOrigin != null && podeAtirar == v) 
             {   
                 //Se a arma escolhida for a pistola
                 if(PlayerPrefs.GetString("arma") == "pistola")
@@ -157,7 +156,7 @@ public class GunJS : MonoBehaviour
                     maoArma.animation.Play("atirar");
                     this.muzzle();
                     GameObject theBullet = ((GameObject) UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation));
-                    this.bulletCount--;
+                    if (!this.unlimitedAmmo) this.bulletCount--;
                     
                     contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                   
                 }
@@ -172,7 +171,7 @@ public class GunJS : MonoBehaviour
                     maoShootgun.animation.Play("atirarShootgun");
                     this.muzzleShootgun();
                     GameObject theShootgunBullet = ((GameObject) UnityEngine.Object.Instantiate(this.shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation));
-                    this.bulletCount--;
+                    if (!this.unlimitedAmmo) this.bulletCount--;
                     
                     contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                    
                 }
@@ -187,7 +186,7 @@ public class GunJS : MonoBehaviour
                     maoMP5.animation.Play("atirarMP5");
                     this.muzzleMP5();
                     GameObject theMP5Bullet = ((GameObject) UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation));
-                    this.bulletCount--;
+                    if (!this.unlimitedAmmo) this.bulletCount--;
                     
                     contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                    
                 }

@@ -26,6 +26,11 @@ public class GunTests
 		Assert.Equal("shotSound", cena.jogador.audio.played.Single().name);
 		Assert.True(cena.arma.muzzlePistolaObject.isPlaying);
 		Assert.True(cena.arma.maoArma.animation.IsPlaying("atirar"));
+
+		cena.arma.unlimitedAmmo = true;
+		Host.Run(0.2f);
+		Assert.NotNull(cena.Disparar());
+		Assert.Equal("59/20", cena.arma.contadorBalaTexto.text);
 	}
 
 	[Fact]
