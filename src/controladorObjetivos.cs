@@ -73,9 +73,8 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdInimigos++;
 			textoContagem.text = qtdInimigos.ToString() + "/15";
-			// Uses >= so calls after the target still start finalizarFase again, once per extra
-			// call.
-			if (qtdInimigos >= 15)
+			// Uses == so only the call that reaches the target starts finalizarFase.
+			if (qtdInimigos == 15)
 			{
 				StartCoroutine(finalizarFase(2));
 			}
@@ -84,7 +83,7 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdCaixa++;
 			textoContagem.text = qtdCaixa.ToString() + "/6";
-			if (qtdCaixa >= 6)
+			if (qtdCaixa == 6)
 			{
 				StartCoroutine(finalizarFase(3));
 			}
@@ -93,7 +92,7 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdInimigos++;
 			textoContagem.text = qtdInimigos.ToString() + "/30";
-			if (qtdInimigos >= 30)
+			if (qtdInimigos == 30)
 			{
 				StartCoroutine(finalizarFase(4));
 			}
@@ -102,7 +101,7 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdCaixa++;
 			textoContagem.text = qtdCaixa.ToString() + "/12";
-			if (qtdCaixa >= 12)
+			if (qtdCaixa == 12)
 			{
 				StartCoroutine(finalizarFase(5));
 			}
@@ -111,7 +110,7 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdInimigos++;
 			textoContagem.text = qtdInimigos.ToString() + "/40";
-			if (qtdInimigos >= 40)
+			if (qtdInimigos == 40)
 			{
 				StartCoroutine(finalizarFase(6));
 			}
@@ -120,7 +119,7 @@ public class controladorObjetivos : MonoBehaviour
 		{
 			qtdCaixa++;
 			textoContagem.text = qtdCaixa.ToString() + "/18";
-			if (qtdCaixa >= 18)
+			if (qtdCaixa == 18)
 			{
 				StartCoroutine(finalizarFase(7));
 			}
@@ -131,7 +130,7 @@ public class controladorObjetivos : MonoBehaviour
 	{
 		qtdTorres++;
 		textoContagem.text = qtdTorres.ToString() + "/3";
-		if (qtdTorres >= 3)
+		if (qtdTorres == 3)
 		{
 			StartCoroutine(finalizarFase(8));
 		}
