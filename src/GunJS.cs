@@ -93,7 +93,7 @@ public class GunJS : MonoBehaviour
         this.bulletCount = this.bulletCapacity;
         
         reloadImage.gameObject.SetActive(false);
-        contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");
+        contadorBalaTexto.text = RuntimeServices.op_Addition(this.bulletCount.ToString(),"/20");
         if (this.audio != null && this.reloadSound != null) 
         {
             // The weapon is chosen by the "arma" PlayerPrefs string, matched exactly against
@@ -131,7 +131,6 @@ public class GunJS : MonoBehaviour
     
     public virtual void  FireBullet() 
     {
-        Boolean v = true;
         // Rate limit: a call within shotInterval seconds of the last accepted one returns before
         // anything else, including the empty-magazine reload. With 0.175 s, calls at 1.00 s and
         // 1.10 s give one attempt; the next can come at 1.175 s or later.
@@ -145,7 +144,7 @@ public class GunJS : MonoBehaviour
         {
             // Shots also need podeAtirar and an assigned projectileOrigin, but bullets spawn at
             // posicaoBala. With unlimitedAmmo the count is not spent.
-            if (this.projectileOrigin != null && podeAtirar == v) 
+            if (this.projectileOrigin != null && podeAtirar) 
             {   
                 //Se a arma escolhida for a pistola
                 if(PlayerPrefs.GetString("arma") == "pistola")
@@ -155,10 +154,10 @@ public class GunJS : MonoBehaviour
                     maoArma.animation.Stop("atirar");
                     maoArma.animation.Play("atirar");
                     this.muzzle();
-                    GameObject theBullet = ((GameObject) UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation));
+                    UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
                     if (!this.unlimitedAmmo) this.bulletCount--;
                     
-                    contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                   
+                    contadorBalaTexto.text = RuntimeServices.op_Addition(this.bulletCount.ToString(),"/20");                   
                 }
                 
                 //Se a arma escolhida for a Shootgun
@@ -170,10 +169,10 @@ public class GunJS : MonoBehaviour
                     maoShootgun.animation.Stop("atirarShootgun");
                     maoShootgun.animation.Play("atirarShootgun");
                     this.muzzleShootgun();
-                    GameObject theShootgunBullet = ((GameObject) UnityEngine.Object.Instantiate(this.shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation));
+                    UnityEngine.Object.Instantiate(this.shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation);
                     if (!this.unlimitedAmmo) this.bulletCount--;
                     
-                    contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                    
+                    contadorBalaTexto.text = RuntimeServices.op_Addition(this.bulletCount.ToString(),"/20");                    
                 }
                 
                 //Se a arma escolhida for a MP5
@@ -185,10 +184,10 @@ public class GunJS : MonoBehaviour
                     maoMP5.animation.Stop("atirarMP5");
                     maoMP5.animation.Play("atirarMP5");
                     this.muzzleMP5();
-                    GameObject theMP5Bullet = ((GameObject) UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation));
+                    UnityEngine.Object.Instantiate(this.bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
                     if (!this.unlimitedAmmo) this.bulletCount--;
                     
-                    contadorBalaTexto.text = RuntimeServices.op_Addition(((Int32) this.bulletCount).ToString(),"/20");                    
+                    contadorBalaTexto.text = RuntimeServices.op_Addition(this.bulletCount.ToString(),"/20");                    
                 }
                 
                 //Se a arma escolhida for a pistola
@@ -243,7 +242,7 @@ public class GunJS : MonoBehaviour
     public virtual IEnumerator permitirAtirar()
     {
         // Each Reload call starts its own coroutine, and each one re-enables firing after 1.75 s.
-        yield return new WaitForSeconds((1.75f));
+        yield return new WaitForSeconds(1.75f);
         
         podeAtirar = true;
     }

@@ -186,10 +186,9 @@ public class danoObjetos : MonoBehaviour
 	
 	public virtual void morreuInimigo()
 	{
-		bool v = true;
-		GameObject inimigo = (GameObject)UnityEngine.Object.Instantiate(inimigoMorto, transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(inimigoMorto, transform.position, transform.rotation);
 		// Boxes report progress only on objectives 2, 4 and 6; towers report on any objective.
-		if (caixaVermelha == v && (objetivo == 2 || (objetivo == 4 || objetivo == 6)))
+		if (caixaVermelha && (objetivo == 2 || objetivo == 4 || objetivo == 6))
 		{
 			// The controller is looked up by the object name "Main Camera", so renaming the camera
 			// breaks progress reporting.
@@ -206,7 +205,7 @@ public class danoObjetos : MonoBehaviour
 		{
 			GameObject h = GameObject.Find("inimigos");
 			((contadorInimigos)h.GetComponent(typeof(contadorInimigos))).atualizar();
-			if (objetivo == 1 || (objetivo == 3 || objetivo == 5))
+			if (objetivo == 1 || objetivo == 3 || objetivo == 5)
 			{
 				GameObject k = GameObject.Find("Main Camera");
 				((controladorObjetivos)k.GetComponent(typeof(controladorObjetivos))).atualizarStatus();
