@@ -9,8 +9,7 @@ public class dontSleep : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// -1 is Unity's SleepTimeout.NeverSleep.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public virtual void Main()

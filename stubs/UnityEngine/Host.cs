@@ -40,7 +40,7 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			Application.loadedLevelName = null;
 			Application.openedURLs.Clear();
-			Screen.sleepTimeout = -2;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			Input.tapped = Input.down = false;
 		}
 

@@ -53,9 +53,15 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int sleepTimeout = -2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
 		public static int width { get { return 800; } }
 		public static int height { get { return 480; } }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
 	}
 
 	public static class Input
