@@ -74,36 +74,36 @@ public class contadorInimigos : MonoBehaviour
 		dezenas(PlayerPrefs.GetInt("qtdInimigos"));
 	}
 	
-	public virtual void dezenas(int dezena)
+	public virtual void dezenas(int quantidade)
 	{
-		if (dezena >= 0 && dezena <= 9)
+		if (quantidade >= 0 && quantidade <= 9)
 		{
 			zerarDezena();
 			TensDigit0.gameObject.SetActive(true);
-			unidade = dezena;
+			unidade = quantidade;
 			unidades(unidade);
 		}
-		if (dezena >= 10 && dezena <= 19)
+		if (quantidade >= 10 && quantidade <= 19)
 		{
 			zerarDezena();
 			TensDigit1.gameObject.SetActive(true);
-			unidade = dezena - 10;
+			unidade = quantidade - 10;
 			unidades(unidade);
 		}
-		if (dezena >= 20 && dezena <= 29)
+		if (quantidade >= 20 && quantidade <= 29)
 		{
 			zerarDezena();
 			TensDigit2.gameObject.SetActive(true);
-			unidade = dezena - 20;
+			unidade = quantidade - 20;
 			unidades(unidade);
 		}
 		// Counts of 40 or more, or below 0, match no range, so both digits stay hidden after
 		// atualizar.
-		if (dezena >= 30 && dezena <= 39)
+		if (quantidade >= 30 && quantidade <= 39)
 		{
 			zerarDezena();
 			TensDigit3.gameObject.SetActive(true);
-			unidade = dezena - 30;
+			unidade = quantidade - 30;
 			unidades(unidade);
 		}
 	}
