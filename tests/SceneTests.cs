@@ -10,7 +10,7 @@ public class SceneTests
 		Cena.Boot();
 
 		Assert.Equal("menu", Application.loadedLevelName);
-		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+		Assert.Equal(-1, Screen.sleepTimeout);
 	}
 
 	[Fact]
